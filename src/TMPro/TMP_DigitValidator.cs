@@ -1,0 +1,24 @@
+using UnityEngine;
+
+namespace TMPro
+{
+    //Clase donde se realiza la validación del texto ingresado en el chat
+    [System.Serializable]
+    public class TMP_DigitValidator : TMP_InputValidator
+    {
+        public override char Validate(ref string text, ref int pos, char ch)
+        {
+            // Only ASCII digits are accepted. Returning (char)0 rejects the character.
+            if(ch >= '0' && ch <= '9')
+            {
+                // The digit is always appended at the end and the caret moves one step, whatever
+                // the caret position was.
+                text += ch.ToString();
+                pos += 1;
+                return ch;
+            }
+            
+            return (char)0;
+        }
+    } 
+}
