@@ -30,24 +30,32 @@ public static class Player
     // Plays the game from Intro on, a command a line; server is the Login's server setting.
     public static void Run(TextReader commands, string serverSetting)
     {
+        Start(serverSetting);
+        for (string line; (line = commands.ReadLine()) != null;) Command(line);
+    }
+
+    // A fresh start of the game, in Intro.
+    public static void Start(string serverSetting)
+    {
         server = serverSetting;
         Engine.Boot(SceneOf);
         Engine.Run(() => SceneManager.LoadScene("Intro"));
-        for (string line; (line = commands.ReadLine()) != null;)
+    }
+
+    public static void Command(string line)
+    {
+        string[] words = line.Trim().Split(' ', 2);
+        string rest = words.Length > 1 ? words[1].Trim() : "";
+        switch (words[0])
         {
-            string[] words = line.Trim().Split(' ', 2);
-            string rest = words.Length > 1 ? words[1].Trim() : "";
-            switch (words[0])
-            {
-                case "": break;
-                case "load": Engine.Run(() => SceneManager.LoadScene(rest)); break;
-                case "press": Press(rest); break;
-                case "tap": Tap(rest); break;
-                case "pick": Pick(rest); break;
-                case "type": Type(rest); break;
-                case "wait": Wait(rest); break;
-                default: Console.WriteLine($"Unknown command: {line}"); break;
-            }
+            case "": break;
+            case "load": Engine.Run(() => SceneManager.LoadScene(rest)); break;
+            case "press": Press(rest); break;
+            case "tap": Tap(rest); break;
+            case "pick": Pick(rest); break;
+            case "type": Type(rest); break;
+            case "wait": Wait(rest); break;
+            default: Console.WriteLine($"Unknown command: {line}"); break;
         }
     }
 
