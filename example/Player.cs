@@ -14,7 +14,7 @@ using UnityEngine.UI;
 public static class Player
 {
     const float frame = 1f / 64;  // seconds a frame, exact in binary
-    static readonly int[] answers = { 3, 5, 6, 8 };
+    static readonly int[] dropdowns = { 3, 5, 6, 8 };
     static readonly string[][] instruments =
     {
         new[] { "Batería Drum", "Kick BassDrum", "Bongos BongoDrum" },
@@ -167,7 +167,7 @@ public static class Player
     {
         Add("SoundsM" + level, "Score" + level, "Timer");
         foreach (string instrument in instruments[level - 1]) Make(instrument.Split(' ')[0]).AddComponent<AudioSource>();
-        for (int i = 1; i <= answers[level - 1]; i++)
+        for (int i = 1; i <= dropdowns[level - 1]; i++)
         {
             Make("drop" + i).AddComponent<Dropdown>();
             Make("sound " + i).AddComponent<Collider2D>();

@@ -14,8 +14,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject owner = target as GameObject ?? (target as Component)?.gameObject;
-            if (owner != null) owner.kept = true;
+            if (target is GameObject owner) owner.kept = true;
         }
 
         // Every live component of the type, in an array of that element type.
