@@ -11,10 +11,9 @@ public class Global
     public int level;
 
 	/// <summary>
-	/// This hides object.ToString rather than overriding it, so only callers typed as Global reach
-	/// this version.
+	/// Overrides object.ToString, so the summary shows wherever a Global is logged or formatted.
 	/// </summary>
-	public string ToString() {
+	public override string ToString() {
 		return " username: " + this.username
              + " level: " + this.level;
     }// ToString

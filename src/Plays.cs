@@ -11,10 +11,9 @@ public class Plays
     public int level;
 
 	/// <summary>
-	/// This hides object.ToString instead of overriding it, so it only runs when called through a
-	/// Plays reference.
+	/// Overrides object.ToString, so the summary shows wherever a Plays is logged or formatted.
 	/// </summary>
-	public string ToString() {
+	public override string ToString() {
 		return " username: " + this.username
              + " level: " + this.level;
     }// ToString

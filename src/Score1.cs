@@ -26,7 +26,7 @@ public class Score1 : MonoBehaviour
 
         using (UnityWebRequest www = UnityWebRequest.Post(url, form1))
         {
-            UnityWebRequest request = new UnityWebRequest(url, "POST");
+            using UnityWebRequest request = new UnityWebRequest(url, "POST");
             byte[] jsonBinary = System.Text.Encoding.UTF8.GetBytes(json);
             www.uploadHandler = new UploadHandlerRaw(jsonBinary);
             www.downloadHandler = new DownloadHandlerBuffer();
@@ -116,6 +116,7 @@ public class Score1 : MonoBehaviour
             // Cleared only after serializing. tiempo is zeroed so the next level's time starts
             // from 0.
             persiste.pl.attempts = 0;
+            persiste.pl.timeToSolve = 0;
             persiste.pl.level = 2;
 
             //Timer

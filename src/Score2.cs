@@ -30,7 +30,7 @@ public class Score2 : MonoBehaviour
 
         using (UnityWebRequest www = UnityWebRequest.Post(url, form1))
         {
-            UnityWebRequest request = new UnityWebRequest(url, "POST");
+            using UnityWebRequest request = new UnityWebRequest(url, "POST");
             byte[] jsonBinary = System.Text.Encoding.UTF8.GetBytes(json);
             www.uploadHandler = new UploadHandlerRaw(jsonBinary);
             www.downloadHandler = new DownloadHandlerBuffer();
@@ -130,6 +130,7 @@ public class Score2 : MonoBehaviour
             persiste.pl.score = 0;
             // Cleared only after serializing, and tiempo is zeroed so level 3 is timed from 0.
             persiste.pl.attempts = 0;
+            persiste.pl.timeToSolve = 0;
             persiste.pl.level = 3;
 
             //Timer

@@ -29,7 +29,7 @@ public class Score3 : MonoBehaviour
 
         using (UnityWebRequest www = UnityWebRequest.Post(url, form1))
         {
-            UnityWebRequest request = new UnityWebRequest(url, "POST");
+            using UnityWebRequest request = new UnityWebRequest(url, "POST");
             byte[] jsonBinary = System.Text.Encoding.UTF8.GetBytes(json);
             www.uploadHandler = new UploadHandlerRaw(jsonBinary);
             www.downloadHandler = new DownloadHandlerBuffer();
@@ -129,6 +129,7 @@ public class Score3 : MonoBehaviour
             persiste.pl.score = 0;
             // Cleared only after serializing, and tiempo is zeroed so level 4 is timed from 0.
             persiste.pl.attempts = 0;
+            persiste.pl.timeToSolve = 0;
             persiste.pl.level = 4;
 
             //Timer

@@ -31,7 +31,7 @@ public class Score4 : MonoBehaviour
 
         using (UnityWebRequest www = UnityWebRequest.Post(url, form1))
         {
-            UnityWebRequest request = new UnityWebRequest(url, "POST");
+            using UnityWebRequest request = new UnityWebRequest(url, "POST");
             byte[] jsonBinary = System.Text.Encoding.UTF8.GetBytes(json);
             www.uploadHandler = new UploadHandlerRaw(jsonBinary);
             www.downloadHandler = new DownloadHandlerBuffer();
@@ -146,6 +146,7 @@ public class Score4 : MonoBehaviour
             //REINICIAR
             persiste.pl.score = 0;
             persiste.pl.attempts = 0;
+            persiste.pl.timeToSolve = 0;
             persiste.pl.level = 4;
 
             //Timer

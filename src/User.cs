@@ -12,13 +12,12 @@ public class User
     public int level;
 
 	/// <summary>
-	/// This hides object.ToString instead of overriding it, and the returned text includes the
-	/// password field.
+	/// Overrides object.ToString, so the summary shows wherever a User is logged or formatted. The
+	/// password is left out of it.
 	/// </summary>
-	public string ToString() {
+	public override string ToString() {
 		return " username: " + this.username
              + " name: " + this.name
-             + " pass: " + this.password
              + " level: " + this.level
              + " email: " + this.email
              + " id: " + this.id;

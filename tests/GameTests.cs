@@ -51,7 +51,7 @@ public class GameTests
 
         Assert.Contains("Scene loaded: Login", output);
         Assert.True(output.IndexOf("Falta el gamertag") < output.IndexOf("Scene loaded: Menu"));
-        Assert.Equal(1, Count(output, " username:  name:  pass:  level: 0 email:  id: 0"));
+        Assert.Equal(1, Count(output, " username:  name:  level: 0 email:  id: 0"));
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(Persiste)));
         Persiste p = persiste;
         Assert.Equal(("ana", "ana", "ana", "x"), (p.u.username, p.pl.username, p.glo.username, p.u.password));
@@ -151,14 +151,14 @@ public class GameTests
         string pass = Play("press LoadMatch.cargarMatch\nwait 1\n" + answers[0] + "\npress Score1.loadScore");
         Assert.Equal(3, Count(pass, "Connection refused"));
         Assert.Contains("Scene loaded: ScoreUp\ngamertag: ana\nscoreWhi: 100\nscoreOra: 100", pass);
-        Assert.Equal((2, 2, 100, 1f, 3f), (p.u.level, p.glo.level, p.glo.globalScore, p.glo.timeFinish, p.pl.timeToSolve));
-        Assert.Equal((0, 0, 2, 0f), (p.pl.score, p.pl.attempts, p.pl.level, p.tiempo));
+        Assert.Equal((2, 2, 100, 1f, 3f), (p.u.level, p.glo.level, p.glo.globalScore, p.glo.timeFinish, p.glo.timePlayed));
+        Assert.Equal((0, 0, 0f, 2, 0f), (p.pl.score, p.pl.attempts, p.pl.timeToSolve, p.pl.level, p.tiempo));
 
         string[] next = { "ScoreUp", "ScoreUp", "ScoreFinal" };
         for (int level = 2; level <= 4; level++)
         {
-            Assert.Contains($"Scene loaded: {next[level - 2]}\ngamertag: ana\nscoreWhi: 100", Play($"load Match{level}\n{answers[level - 1]}\npress Score{level}.loadScore"));
-            Assert.Equal(Math.Min(level + 1, 4), p.u.level);
+            Assert.Contains($"Scene loaded: {next[level - 2]}\ngamertag: ana\nscoreWhi: 100", Play($"load Match{level}\nwait 1\n{answers[level - 1]}\npress Score{level}.loadScore"));
+            Assert.Equal((Math.Min(level + 1, 4), 0f), (p.u.level, p.pl.timeToSolve));
         }
     }
 

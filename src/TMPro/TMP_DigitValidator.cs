@@ -11,9 +11,8 @@ namespace TMPro
             // Only ASCII digits are accepted. Returning (char)0 rejects the character.
             if(ch >= '0' && ch <= '9')
             {
-                // The digit is always appended at the end and the caret moves one step, whatever
-                // the caret position was.
-                text += ch.ToString();
+                // The digit goes in at the caret, and the caret moves one step past it.
+                text = text.Insert(pos, ch.ToString());
                 pos += 1;
                 return ch;
             }
