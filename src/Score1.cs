@@ -26,7 +26,6 @@ public class Score1 : MonoBehaviour
 
         using (UnityWebRequest www = UnityWebRequest.Post(url, form1))
         {
-            using UnityWebRequest request = new UnityWebRequest(url, "POST");
             byte[] jsonBinary = System.Text.Encoding.UTF8.GetBytes(json);
             www.uploadHandler = new UploadHandlerRaw(jsonBinary);
             www.downloadHandler = new DownloadHandlerBuffer();
