@@ -32,7 +32,6 @@ public class SoundsL4 : MonoBehaviour
 
     public string instrument;
 
-    //4.2.2.3
     //list of all the sounds caused by the player in the current level
     private AudioSource[] allAudioSources;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-//4.2.1.1
 //Script to attach the game objects to their soundtrack
 public class SoundsM1 : MonoBehaviour
 {
@@ -17,7 +16,6 @@ public class SoundsM1 : MonoBehaviour
     //name of the instrument currently sounding
     public string instrument;
     
-    //4.2.2.3
     //list of all the sounds caused by the player in the current level
     private AudioSource[] allAudioSources;
 
@@ -67,7 +65,7 @@ public class SoundsM1 : MonoBehaviour
                 // All sound is stopped before the toggle, so a repeat click ends in silence.
                 StopAllAudio();
                 //verify if the player has changed the sound from one instrument to an other
-                //if not the sound will be stopped (4.2.2.3)
+                //if not the sound will be stopped
                 if (hit.collider.gameObject.name != instrument)
                 {
                     //if it has changed it will keep sounding the new instrument (during one burst)
